@@ -1,0 +1,18 @@
+using System.Management.Automation;
+using AutoIt;
+
+namespace AutoIt.AutoItX.PowerShell
+{
+  /// <summary>
+  /// <para type="synopsis">Gets the mouse cursor ID number.</para>
+  /// <para type="description">Gets the mouse cursor ID number.</para>
+  /// <para type="link">AutoItX's AU3_MouseGetCursor function</para>
+  /// </summary>
+  /// <example>
+  /// <para>C:\PS> Get-AU3MouseCursor</para>
+  /// </example>
+  [Cmdlet(VerbsCommon.Get, "AU3MouseCursor")]
+  public class Get_AU3MouseCursor : PSCmdlet
+  {
+  }
+}

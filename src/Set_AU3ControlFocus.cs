@@ -1,0 +1,67 @@
+namespace AutoIt.AutoItX.PowerShell
+{
+    using System;
+    using System.Management.Automation;
+
+    /// <summary>
+    /// Parameter layout matches the other control cmdlets, with "Text" as the default set.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Set, "AU3ControlFocus", DefaultParameterSetName = "Text")]
+    public class Set_AU3ControlFocus : PSCmdlet
+    {
+        /// <summary>
+        /// Empty defaults let optional Text and Control reach the call as empty strings rather than
+        /// null.
+        /// </summary>
+        private string title = String.Empty;
+        [Parameter(Mandatory = true, Position = 0, ParameterSetName = "Text", ValueFromPipeline = true)]
+        [AllowEmptyString]
+        [ValidateNotNull]
+        public string Title
+        {
+            get { return this.title; }
+            set { this.title = value; }
+        }
+
+        private IntPtr winHandle;
+        [Parameter(Mandatory = true, Position = 0, ParameterSetName = "Handle", ValueFromPipeline = true)]
+        [ValidateNotNull]
+        public IntPtr WinHandle
+        {
+            get { return this.winHandle; }
+            set { this.winHandle = value; }
+        }
+
+        private string text = String.Empty;
+        [Parameter(Mandatory = false, Position = 1, ParameterSetName = "Text")]
+        [ValidateNotNull]
+        [AllowEmptyString]
+        public string Text
+        {
+            get { return this.text; }
+            set { this.text = value; }
+        }
+
+        /// <summary>
+        /// Mandatory only in "Handle"; supplying it selects that set together with WinHandle.
+        /// </summary>
+        private IntPtr controlHandle;
+        [Parameter(Mandatory = true, Position = 1, ParameterSetName = "Handle")]
+        [ValidateNotNull]
+        public IntPtr ControlHandle
+        {
+            get { return this.controlHandle; }
+            set { this.controlHandle = value; }
+        }
+
+        private string control = String.Empty;
+        [Parameter(Mandatory = false, Position = 2, ParameterSetName = "Text")]
+        [ValidateNotNull]
+        [AllowEmptyString]
+        public string Control
+        {
+            get { return this.control; }
+            set { this.control = value; }
+        }
+    }
+}

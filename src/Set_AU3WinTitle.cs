@@ -1,0 +1,55 @@
+namespace AutoIt.AutoItX.PowerShell
+{
+    using System;
+    using System.Management.Automation;
+
+    /// <summary>
+    /// No default parameter set is named; the window is chosen by title and text or by handle.
+    /// </summary>
+    [Cmdlet(VerbsCommon.Set, "AU3WinTitle")]
+    public class Set_AU3WinTitle : PSCmdlet
+    {
+        private string title = String.Empty;
+        [Parameter(Mandatory = true, Position = 0, ParameterSetName = "Text", ValueFromPipeline = true)]
+        [ValidateNotNull]
+        [AllowEmptyString]
+        public string Title
+        {
+            get { return this.title; }
+            set { this.title = value; }
+        }
+
+        private IntPtr winHandle;
+        [Parameter(Mandatory = true, Position = 0, ParameterSetName = "Handle", ValueFromPipeline = true)]
+        [ValidateNotNull]
+        public IntPtr WinHandle
+        {
+            get { return this.winHandle; }
+            set { this.winHandle = value; }
+        }
+
+        private string text = String.Empty;
+        [Parameter(Mandatory = false, Position = 1, ParameterSetName = "Text")]
+        [ValidateNotNull]
+        [AllowEmptyString]
+        public string Text
+        {
+            get { return this.text; }
+            set { this.text = value; }
+        }
+
+        /// <summary>
+        /// Mandatory in both sets; an empty string is accepted, null is not.
+        /// </summary>
+        private string newTitle;
+        [Parameter(Mandatory = true, Position = 1, ParameterSetName = "Handle")]
+        [Parameter(Mandatory = true, Position = 2, ParameterSetName = "Text")]
+        [AllowEmptyString]
+        [ValidateNotNull]
+        public string NewTitle
+        {
+            get { return this.newTitle; }
+            set { this.newTitle = value; }
+        }
+    }
+}
