@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -60,5 +61,13 @@ namespace AutoIt.AutoItX.PowerShell
     private IntPtr winHandle;
     private string text = string.Empty;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      int result = this.ParameterSetName == "Handle"
+        ? AU3.WinExists(this.winHandle)
+        : AU3.WinExists(this.title, this.text);
+      this.WriteObject(result == 1);
+    }
   }
 }

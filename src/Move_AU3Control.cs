@@ -1,7 +1,6 @@
 using System;
 using System.Management.Automation;
 using AutoIt.Com;
-using AutoIt.AutoItX.PowerShell.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// No default parameter set is named; the window is chosen by title and text or by handle.
@@ -50,6 +51,13 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.flag; }
             set { this.flag = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.WinSetOnTop(this.winHandle, this.flag)
+                : AU3.WinSetOnTop(this.title, this.text, this.flag));
         }
     }
 }

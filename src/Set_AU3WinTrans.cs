@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// No default parameter set is named; the window is chosen by title and text or by handle.
@@ -49,6 +50,13 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.trans; }
             set { this.trans = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.WinSetTrans(this.winHandle, this.trans)
+                : AU3.WinSetTrans(this.title, this.text, this.trans));
         }
     }
 }

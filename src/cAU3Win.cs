@@ -1,4 +1,5 @@
 using System.Management.Automation;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell;
 
@@ -103,16 +104,22 @@ public class Move_AU3Win : PSCmdlet
         get => height;
         set => height = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinMove(winHandle, x, y, width, height)
+        : AU3.WinMove(title, text, x, y, width, height));
 }
 
 [Cmdlet(VerbsCommon.Show, "AU3WinMinimizeAllUndo")]
 public class Show_AU3WinMinimizeAllUndo : PSCmdlet
 {
+    protected override void ProcessRecord() => AU3.WinMinimizeAllUndo();
 }
 
 [Cmdlet(VerbsCommon.Show, "AU3WinMinimizeAll")]
 public class Show_AU3WinMinimizeAll : PSCmdlet
 {
+    protected override void ProcessRecord() => AU3.WinMinimizeAll();
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinState")]
@@ -147,6 +154,9 @@ public class Get_AU3WinState : PSCmdlet
         get => text;
         set => text = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(
+        ParameterSetName == "Handle" ? AU3.WinGetState(winHandle) : AU3.WinGetState(title, text));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinProcess")]
@@ -181,6 +191,10 @@ public class Get_AU3WinProcess : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinGetProcess(winHandle)
+        : AU3.WinGetProcess(title, text));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinClassList")]
@@ -261,6 +275,10 @@ public class Get_AU3WinClientSize : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinGetClientSize(winHandle)
+        : AU3.WinGetClientSize(title, text));
 }
 
 /// <summary>
@@ -414,6 +432,9 @@ public class Get_AU3WinPos : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(
+        ParameterSetName == "Handle" ? AU3.WinGetPos(winHandle) : AU3.WinGetPos(title, text));
 }
 
 /// <summary>
@@ -454,16 +475,21 @@ public class Get_AU3WinHandle : PSCmdlet
         get => asText;
         set => asText = value;
     }
+
+    protected override void ProcessRecord() =>
+        WriteObject(asText ? AU3.WinGetHandleAsText(title, text) : (object)AU3.WinGetHandle(title, text));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3ErrorCode")]
 public class Get_AU3ErrorCode : PSCmdlet
 {
+    protected override void ProcessRecord() => WriteObject(AU3.Error());
 }
 
 [Cmdlet(VerbsData.Initialize, "AU3")]
 public class Initialize_AU3 : PSCmdlet
 {
+    protected override void ProcessRecord() => AU3.Init();
 }
 
 [Cmdlet(VerbsCommon.Show, "AU3WinActivate")]
@@ -498,6 +524,9 @@ public class Show_AU3WinActivate : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(
+        ParameterSetName == "Handle" ? AU3.WinActivate(winHandle) : AU3.WinActivate(title, text));
 }
 
 [Cmdlet(VerbsCommon.Close, "AU3Win")]
@@ -544,6 +573,10 @@ public class Close_AU3Win : PSCmdlet
         get => force;
         set => force = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? (force ? AU3.WinKill(winHandle) : AU3.WinClose(winHandle))
+        : (force ? AU3.WinKill(title, text) : AU3.WinClose(title, text)));
 }
 
 /// <summary>
@@ -599,6 +632,10 @@ public class Wait_AU3WinClose : PSCmdlet
         get => timeout;
         set => timeout = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinWaitClose(winHandle, timeout)
+        : AU3.WinWaitClose(title, text, timeout));
 }
 
 [Cmdlet(VerbsLifecycle.Wait, "AU3WinNotActive")]
@@ -648,6 +685,10 @@ public class Wait_AU3WinNotActive : PSCmdlet
         get => timeout;
         set => timeout = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinWaitNotActive(winHandle, timeout)
+        : AU3.WinWaitNotActive(title, text, timeout));
 }
 
 [Cmdlet(VerbsCommon.Set, "AU3Option")]
@@ -679,6 +720,8 @@ public class Set_AU3Option : PSCmdlet
         get => optionValue;
         set => optionValue = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(AU3.SetOption(option, optionValue));
 }
 
 [Cmdlet(VerbsCommunications.Send, "AU3Key")]
@@ -758,6 +801,10 @@ public class Wait_AU3Win : PSCmdlet
         get => timeout;
         set => timeout = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinWait(winHandle, timeout)
+        : AU3.WinWait(title, text, timeout));
 }
 
 [Cmdlet(VerbsLifecycle.Wait, "AU3WinActive")]
@@ -807,6 +854,10 @@ public class Wait_AU3WinActive : PSCmdlet
         get => timeout;
         set => timeout = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinWaitActive(winHandle, timeout)
+        : AU3.WinWaitActive(title, text, timeout));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinTitle")]
@@ -841,6 +892,9 @@ public class Get_AU3WinTitle : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(
+        ParameterSetName == "Handle" ? AU3.WinGetTitle(winHandle) : AU3.WinGetTitle(title, text));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinText")]
@@ -875,4 +929,7 @@ public class Get_AU3WinText : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(
+        ParameterSetName == "Handle" ? AU3.WinGetText(winHandle) : AU3.WinGetText(title, text));
 }
