@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Parameter layout matches Enable-AU3Control so scripts can switch between the two.
@@ -64,5 +65,11 @@ namespace AutoIt.AutoItX.PowerShell
             set { this.control = value; }
         }
 
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlDisable(this.winHandle, this.controlHandle)
+                : AU3.ControlDisable(this.title, this.text, this.control));
+        }
     }
 }

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Only a window is identified here, with no control parameter, since the focused control is
@@ -42,5 +43,11 @@ namespace AutoIt.AutoItX.PowerShell
             set { this.winHandle = value; }
         }
 
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlGetFocus(this.winHandle)
+                : AU3.ControlGetFocus(this.title, this.text));
+        }
     }
 }

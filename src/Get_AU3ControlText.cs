@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Reads a control's text; selects window and control either by title, text and control
@@ -63,6 +64,13 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.control; }
             set { this.control = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlGetText(this.winHandle, this.controlHandle)
+                : AU3.ControlGetText(this.title, this.text, this.control));
         }
     }
 }

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// No default parameter set is named, so binding must identify "Text" or "Handle" from the
@@ -51,6 +52,13 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.part; }
             set { this.part = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.StatusbarGetText(this.winHandle, this.part)
+                : AU3.StatusbarGetText(this.title, this.text, this.part));
         }
     }
 }

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Parameter layout matches Show-AU3Control: title, text and control identifier, or window and
@@ -65,6 +66,11 @@ namespace AutoIt.AutoItX.PowerShell
             set { this.control = value; }
         }
 
-
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlHide(this.winHandle, this.controlHandle)
+                : AU3.ControlHide(this.title, this.text, this.control));
+        }
     }
 }

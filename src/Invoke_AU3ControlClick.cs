@@ -177,5 +177,12 @@ namespace AutoIt.AutoItX.PowerShell
     private int x = int.MinValue + 1;
     private int y = int.MinValue + 1;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlClick(this.winHandle, this.controlHandle, this.button, this.numClicks, this.x, this.y)
+        : AU3.ControlClick(this.title, this.text, this.control, this.button, this.numClicks, this.x, this.y));
+    }
   }
 }

@@ -179,5 +179,12 @@ namespace AutoIt.AutoItX.PowerShell
     private int width = -1;
     private int height = -1;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlMove(this.winHandle, this.controlHandle, this.x, this.y, this.width, this.height)
+        : AU3.ControlMove(this.title, this.text, this.control, this.x, this.y, this.width, this.height));
+    }
   }
 }

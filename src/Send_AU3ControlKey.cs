@@ -1,6 +1,7 @@
 using System;
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -145,5 +146,12 @@ namespace AutoIt.AutoItX.PowerShell
     /// </summary>
     private int mode;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlSend(this.winHandle, this.controlHandle, this.key, this.mode)
+        : AU3.ControlSend(this.title, this.text, this.control, this.key, this.mode));
+    }
   }
 }

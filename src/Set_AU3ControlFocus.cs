@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Parameter layout matches the other control cmdlets, with "Text" as the default set.
@@ -62,6 +63,13 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.control; }
             set { this.control = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlFocus(this.winHandle, this.controlHandle)
+                : AU3.ControlFocus(this.title, this.text, this.control));
         }
     }
 }

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Two parameter sets: "Text" finds the window by title and text and the control by its
@@ -82,5 +83,11 @@ namespace AutoIt.AutoItX.PowerShell
             set { this.newText = value; }
         }
 
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlSetText(this.winHandle, this.controlHandle, this.newText)
+                : AU3.ControlSetText(this.title, this.text, this.control, this.newText));
+        }
     }
 }

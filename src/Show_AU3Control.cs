@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Same two parameter sets as the other control cmdlets; "Text" is the default, so a bare
@@ -65,6 +66,11 @@ namespace AutoIt.AutoItX.PowerShell
             set { this.control = value; }
         }
 
-
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(this.ParameterSetName == "Handle"
+                ? AU3.ControlShow(this.winHandle, this.controlHandle)
+                : AU3.ControlShow(this.title, this.text, this.control));
+        }
     }
 }

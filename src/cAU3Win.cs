@@ -229,6 +229,10 @@ public class Get_AU3WinClassList : PSCmdlet
         get => winHandle;
         set => winHandle = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.WinGetClassList(winHandle)
+        : AU3.WinGetClassList(title, text));
 }
 
 /// <summary>
@@ -237,6 +241,7 @@ public class Get_AU3WinClassList : PSCmdlet
 [Cmdlet(VerbsCommon.Get, "AU3WinCaretPos", DefaultParameterSetName = "Text")]
 public class Get_AU3WinCaretPos : PSCmdlet
 {
+    protected override void ProcessRecord() => WriteObject(AU3.WinGetCaretPos());
 }
 
 /// <summary>
@@ -344,6 +349,10 @@ public class Get_AU3ControlPos : PSCmdlet
         get => control;
         set => control = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.ControlGetPos(winHandle, controlHandle)
+        : AU3.ControlGetPos(title, text, control));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3ControlHandle")]
@@ -393,6 +402,10 @@ public class Get_AU3ControlHandle : PSCmdlet
         get => control;
         set => control = value;
     }
+
+    protected override void ProcessRecord() => WriteObject(ParameterSetName == "Handle"
+        ? AU3.ControlGetHandle(winHandle, control)
+        : AU3.ControlGetHandle(title, text, control));
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3MousePos", DefaultParameterSetName = "Text")]
@@ -752,6 +765,8 @@ public class Send_AU3Key : PSCmdlet
         get => mode;
         set => mode = value;
     }
+
+    protected override void ProcessRecord() => AU3.Send(key, mode);
 }
 
 [Cmdlet(VerbsLifecycle.Wait, "AU3Win")]
