@@ -119,5 +119,12 @@ namespace AutoIt.AutoItX.PowerShell
     private string command = String.Empty;
     private string extra = String.Empty;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlCommand(this.winHandle, this.controlHandle, this.command, this.extra)
+        : AU3.ControlCommand(this.title, this.text, this.control, this.command, this.extra));
+    }
   }
 }

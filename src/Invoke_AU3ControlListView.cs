@@ -141,5 +141,12 @@ namespace AutoIt.AutoItX.PowerShell
     private string extra1 = String.Empty;
     private string extra2 = String.Empty;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlListView(this.winHandle, this.controlHandle, this.command, this.extra1, this.extra2)
+        : AU3.ControlListView(this.title, this.text, this.control, this.command, this.extra1, this.extra2));
+    }
   }
 }

@@ -143,5 +143,12 @@ namespace AutoIt.AutoItX.PowerShell
     private string extra1 = String.Empty;
     private string extra2 = String.Empty;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(this.ParameterSetName == "Handle"
+        ? AU3.ControlTreeView(this.winHandle, this.controlHandle, this.command, this.extra1, this.extra2)
+        : AU3.ControlTreeView(this.title, this.text, this.control, this.command, this.extra1, this.extra2));
+    }
   }
 }
