@@ -1,5 +1,6 @@
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -14,5 +15,9 @@ namespace AutoIt.AutoItX.PowerShell
   [Cmdlet(VerbsCommon.Get, "AU3MouseCursor")]
   public class Get_AU3MouseCursor : PSCmdlet
   {
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(AU3.MouseGetCursor());
+    }
   }
 }

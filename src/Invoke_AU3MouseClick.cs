@@ -1,5 +1,6 @@
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -95,5 +96,10 @@ namespace AutoIt.AutoItX.PowerShell
     /// </summary>
     private int speed = -1;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(AU3.MouseClick(this.button, this.x, this.y, this.numClicks, this.speed));
+    }
   }
 }

@@ -1,5 +1,6 @@
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -33,5 +34,10 @@ namespace AutoIt.AutoItX.PowerShell
     /// </summary>
     private string button = "left";
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      AU3.MouseUp(this.button);
+    }
   }
 }

@@ -1,5 +1,6 @@
 using System.Management.Automation;
 using AutoIt;
+using AutoIt.Com;
 
 namespace AutoIt.AutoItX.PowerShell
 {
@@ -54,5 +55,10 @@ namespace AutoIt.AutoItX.PowerShell
     /// </summary>
     private int numClicks = 1;
     #endregion privates
+
+    protected override void ProcessRecord()
+    {
+      AU3.MouseWheel(this.direction, this.numClicks);
+    }
   }
 }

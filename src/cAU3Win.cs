@@ -411,6 +411,7 @@ public class Get_AU3ControlHandle : PSCmdlet
 [Cmdlet(VerbsCommon.Get, "AU3MousePos", DefaultParameterSetName = "Text")]
 public class Get_AU3MousePos : PSCmdlet
 {
+    protected override void ProcessRecord() => WriteObject(AU3.MouseGetPos());
 }
 
 [Cmdlet(VerbsCommon.Get, "AU3WinPos", DefaultParameterSetName = "Text")]

@@ -122,6 +122,8 @@ public static partial class AU3
         active = windows.FirstOrDefault(Usable);
         titleMatchMode = 1;
         winWaitDelay = 250;
+        mouse = Point.Empty;
+        leftPressedOn = null;
     }
 
     /// <summary>Runs a call under the lock on a loaded desktop, its error reset to 0.</summary>
