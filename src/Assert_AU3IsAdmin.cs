@@ -20,5 +20,9 @@ namespace AutoIt.AutoItX.PowerShell
   [Cmdlet(VerbsLifecycle.Assert, "AU3IsAdmin")]
   public class Assert_AU3IsAdmin : PSCmdlet
   {
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(AU3.IsAdmin() == 1);
+    }
   }
 }

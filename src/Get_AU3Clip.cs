@@ -1,6 +1,7 @@
 namespace AutoIt.AutoItX.PowerShell
 {
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Takes no parameters.
@@ -8,5 +9,9 @@ namespace AutoIt.AutoItX.PowerShell
     [Cmdlet(VerbsCommon.Get, "AU3Clip")]
     public class Get_AU3Clip : PSCmdlet
     {
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.ClipGet());
+        }
     }
 }

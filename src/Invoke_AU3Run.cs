@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Parameters match Invoke-AU3RunWait.
@@ -41,6 +42,11 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.showFlag; }
             set { this.showFlag = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.Run(this.program, this.dir, this.showFlag));
         }
     }
 }

@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Same parameters and positions as Invoke-AU3RunAsWait. Program sits at position 4, after the
@@ -88,6 +89,12 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.showFlag; }
             set { this.showFlag = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.RunAs(
+                this.user, this.domain, this.password, this.logonFlag, this.program, this.dir, this.showFlag));
         }
     }
 }

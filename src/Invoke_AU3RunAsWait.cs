@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Uses a single parameter set with fixed positions 0 to 6, so positional calls must supply
@@ -88,6 +89,12 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.showFlag; }
             set { this.showFlag = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.RunAsWait(
+                this.user, this.domain, this.password, this.logonFlag, this.program, this.dir, this.showFlag));
         }
     }
 }

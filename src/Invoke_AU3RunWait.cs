@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     /// <summary>
     /// Program binds from the pipeline, so piped strings each name a program to run.
@@ -41,6 +42,11 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.showFlag; }
             set { this.showFlag = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.RunWait(this.program, this.dir, this.showFlag));
         }
     }
 }

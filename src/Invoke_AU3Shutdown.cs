@@ -46,5 +46,10 @@ namespace AutoIt.AutoItX.PowerShell
     /// </summary>
     private int flag;
     #endregion Parameters
+
+    protected override void ProcessRecord()
+    {
+      this.WriteObject(AU3.Shutdown(this.flag));
+    }
   }
 }

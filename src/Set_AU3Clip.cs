@@ -2,6 +2,7 @@ namespace AutoIt.AutoItX.PowerShell
 {
     using System;
     using System.Management.Automation;
+    using AutoIt.Com;
 
     [Cmdlet(VerbsCommon.Set, "AU3Clip")]
     public class Set_AU3Clip : PSCmdlet
@@ -17,6 +18,11 @@ namespace AutoIt.AutoItX.PowerShell
         {
             get { return this.text; }
             set { this.text = value; }
+        }
+
+        protected override void ProcessRecord()
+        {
+            this.WriteObject(AU3.ClipPut(this.text));
         }
     }
 }

@@ -55,17 +55,17 @@ public static partial class AU3
         Ctl(hWnd, hCtrl, 0, (w, c) => Type(c, keys, flag));
 
     public static void Send(string keys, int flag) =>
-        Run(() => active != null && Focused(active) is { } c ? Type(c, keys, flag) : Fail(0));
+        Locked(() => active != null && Focused(active) is { } c ? Type(c, keys, flag) : Fail(0));
 
     public static string StatusbarGetText(string title, string text, int part) =>
         Win(title, text, "", w => StatusbarPart(w, part));
     public static string StatusbarGetText(nint hWnd, int part) => Win(hWnd, "", w => StatusbarPart(w, part));
 
     public static Point WinGetCaretPos() =>
-        Run(() => active != null && Focused(active) is { } c ? new Point(active.X + c.X, active.Y + c.Y) : Fail(Point.Empty));
+        Locked(() => active != null && Focused(active) is { } c ? new Point(active.X + c.X, active.Y + c.Y) : Fail(Point.Empty));
 
     private static T Ctl<T>(Func<Window> window, Func<Window, Control> control, T failed, Func<Window, Control, T> call) =>
-        Run(() => window() is { } w && control(w) is { } c ? call(w, c) : Fail(failed));
+        Locked(() => window() is { } w && control(w) is { } c ? call(w, c) : Fail(failed));
 
     private static T Ctl<T>(string title, string text, string control, T failed, Func<Window, Control, T> call) =>
         Ctl(() => Find(title, text), w => FindControl(w, control), failed, call);

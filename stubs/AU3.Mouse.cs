@@ -11,11 +11,11 @@ public static partial class AU3
     private static Point mouse;
     private static Control leftPressedOn;
 
-    public static int MouseMove(int x, int y, int speed) => Run(() => MoveMouse(x, y));
+    public static int MouseMove(int x, int y, int speed) => Locked(() => MoveMouse(x, y));
 
-    public static Point MouseGetPos() => Run(() => mouse);
+    public static Point MouseGetPos() => Locked(() => mouse);
 
-    public static int MouseClick(string button, int x, int y, int clicks, int speed) => Run(() =>
+    public static int MouseClick(string button, int x, int y, int clicks, int speed) => Locked(() =>
     {
         if (!IsButton(button))
         {
@@ -30,7 +30,7 @@ public static partial class AU3
         return 1;
     });
 
-    public static int MouseClickDrag(string button, int x1, int y1, int x2, int y2, int speed) => Run(() =>
+    public static int MouseClickDrag(string button, int x1, int y1, int x2, int y2, int speed) => Locked(() =>
     {
         if (!IsButton(button))
         {
@@ -42,18 +42,18 @@ public static partial class AU3
         return Up(button);
     });
 
-    public static void MouseDown(string button) => Run(() => IsButton(button) ? Down(button) : Fail(0));
+    public static void MouseDown(string button) => Locked(() => IsButton(button) ? Down(button) : Fail(0));
 
-    public static void MouseUp(string button) => Run(() => IsButton(button) ? Up(button) : Fail(0));
+    public static void MouseUp(string button) => Locked(() => IsButton(button) ? Up(button) : Fail(0));
 
-    public static void MouseWheel(string direction, int clicks) => Run(() => direction switch
+    public static void MouseWheel(string direction, int clicks) => Locked(() => direction switch
     {
         "up" => Wheel(-clicks),
         "down" => Wheel(clicks),
         _ => Fail(0),
     });
 
-    public static int MouseGetCursor() => Run(() => ControlUnderMouse()?.Class == "Edit" ? 5 : 2);
+    public static int MouseGetCursor() => Locked(() => ControlUnderMouse()?.Class == "Edit" ? 5 : 2);
 
     private static int MoveMouse(int x, int y)
     {

@@ -16,7 +16,7 @@ public static partial class AU3
     private static int titleMatchMode;
     private static int winWaitDelay;
 
-    public static void Init() => Run(Load);
+    public static void Init() => Locked(Load);
 
     public static int Error()
     {
@@ -26,7 +26,7 @@ public static partial class AU3
         }
     }
 
-    public static int SetOption(string option, int value) => Run(() =>
+    public static int SetOption(string option, int value) => Locked(() =>
     {
         int previous;
         if (option.Equals("WinTitleMatchMode", StringComparison.OrdinalIgnoreCase))
@@ -100,14 +100,14 @@ public static partial class AU3
     public static int WinSetOnTop(string title, string text, int flag) => Win(title, text, 0, w => SetOnTop(w, flag));
     public static int WinSetOnTop(nint hWnd, int flag) => Win(hWnd, 0, w => SetOnTop(w, flag));
 
-    public static void WinMinimizeAll() => Run(() =>
+    public static void WinMinimizeAll() => Locked(() =>
     {
         minimizedByAll.AddRange(windows.Where(w => !w.Minimized));
         minimizedByAll.ForEach(w => w.Minimized = true);
         PassOnActive();
     });
 
-    public static void WinMinimizeAllUndo() => Run(() =>
+    public static void WinMinimizeAllUndo() => Locked(() =>
     {
         minimizedByAll.ForEach(w => w.Minimized = false);
         minimizedByAll.Clear();
@@ -124,10 +124,11 @@ public static partial class AU3
         winWaitDelay = 250;
         mouse = Point.Empty;
         leftPressedOn = null;
+        clip = "";
     }
 
     /// <summary>Runs a call under the lock on a loaded desktop, its error reset to 0.</summary>
-    private static T Run<T>(Func<T> call)
+    private static T Locked<T>(Func<T> call)
     {
         lock (Gate)
         {
@@ -140,7 +141,7 @@ public static partial class AU3
         }
     }
 
-    private static void Run(Action call) => Run(() =>
+    private static void Locked(Action call) => Locked(() =>
     {
         call();
         return 0;
@@ -153,10 +154,10 @@ public static partial class AU3
     }
 
     private static T Win<T>(string title, string text, T failed, Func<Window, T> call) =>
-        Run(() => Find(title, text) is { } w ? call(w) : Fail(failed));
+        Locked(() => Find(title, text) is { } w ? call(w) : Fail(failed));
 
     private static T Win<T>(nint hWnd, T failed, Func<Window, T> call) =>
-        Run(() => Find(hWnd) is { } w ? call(w) : Fail(failed));
+        Locked(() => Find(hWnd) is { } w ? call(w) : Fail(failed));
 
     private static Window Find(nint hWnd) => windows.FirstOrDefault(w => w.Handle == hWnd);
 
@@ -178,11 +179,11 @@ public static partial class AU3
     private static int Wait(Func<bool> holds, int timeout)
     {
         var clock = Stopwatch.StartNew();
-        while (!Run(holds))
+        while (!Locked(holds))
         {
             if (timeout > 0 && clock.Elapsed.TotalSeconds >= timeout)
             {
-                return Run(() => Fail(0));
+                return Locked(() => Fail(0));
             }
             Thread.Sleep(winWaitDelay);
         }
