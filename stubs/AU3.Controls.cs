@@ -8,19 +8,19 @@ namespace AutoIt.Com;
 public static partial class AU3
 {
     public static int ControlEnable(string title, string text, string control) =>
-        Ctl(title, text, control, 0, (w, c) => Enable(c, true));
-    public static int ControlEnable(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Enable(c, true));
+        Ctl(title, text, control, 0, (w, c) => Done(() => c.Enabled = true));
+    public static int ControlEnable(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => c.Enabled = true));
     public static int ControlDisable(string title, string text, string control) =>
-        Ctl(title, text, control, 0, (w, c) => Enable(c, false));
-    public static int ControlDisable(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Enable(c, false));
+        Ctl(title, text, control, 0, (w, c) => Done(() => c.Enabled = false));
+    public static int ControlDisable(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => c.Enabled = false));
     public static int ControlShow(string title, string text, string control) =>
-        Ctl(title, text, control, 0, (w, c) => Show(c, true));
-    public static int ControlShow(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Show(c, true));
+        Ctl(title, text, control, 0, (w, c) => Done(() => c.Visible = true));
+    public static int ControlShow(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => c.Visible = true));
     public static int ControlHide(string title, string text, string control) =>
-        Ctl(title, text, control, 0, (w, c) => Show(c, false));
-    public static int ControlHide(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Show(c, false));
-    public static int ControlFocus(string title, string text, string control) => Ctl(title, text, control, 0, Focus);
-    public static int ControlFocus(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, Focus);
+        Ctl(title, text, control, 0, (w, c) => Done(() => c.Visible = false));
+    public static int ControlHide(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => c.Visible = false));
+    public static int ControlFocus(string title, string text, string control) => Ctl(title, text, control, 0, (w, c) => Done(() => w.Focus = c));
+    public static int ControlFocus(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => w.Focus = c));
     public static string ControlGetFocus(string title, string text) => Win(title, text, "", FocusClassNN);
     public static string ControlGetFocus(nint hWnd) => Win(hWnd, "", FocusClassNN);
 
@@ -28,9 +28,9 @@ public static partial class AU3
         Ctl(title, text, control, "", (w, c) => c.Text);
     public static string ControlGetText(nint hWnd, nint hCtrl) => Ctl(hWnd, hCtrl, "", (w, c) => c.Text);
     public static int ControlSetText(string title, string text, string control, string newText) =>
-        Ctl(title, text, control, 0, (w, c) => SetText(c, newText));
+        Ctl(title, text, control, 0, (w, c) => Done(() => c.Text = newText));
     public static int ControlSetText(nint hWnd, nint hCtrl, string newText) =>
-        Ctl(hWnd, hCtrl, 0, (w, c) => SetText(c, newText));
+        Ctl(hWnd, hCtrl, 0, (w, c) => Done(() => c.Text = newText));
 
     public static Rectangle ControlGetPos(string title, string text, string control) =>
         Ctl(title, text, control, Rectangle.Empty, (w, c) => new Rectangle(c.X, c.Y, c.Width, c.Height));
@@ -94,30 +94,6 @@ public static partial class AU3
 
     private static string FocusClassNN(Window w) => Focused(w) is { } c ? ClassNN(w, c) : Fail("");
 
-    private static int Enable(Control c, bool enabled)
-    {
-        c.Enabled = enabled;
-        return 1;
-    }
-
-    private static int Show(Control c, bool visible)
-    {
-        c.Visible = visible;
-        return 1;
-    }
-
-    private static int Focus(Window w, Control c)
-    {
-        w.Focus = c;
-        return 1;
-    }
-
-    private static int SetText(Control c, string text)
-    {
-        c.Text = text;
-        return 1;
-    }
-
     private static int Move(Control c, int x, int y, int width, int height)
     {
         (c.X, c.Y) = (x, y);
@@ -173,7 +149,7 @@ public static partial class AU3
         }
         if (flag == 1)
         {
-            return SetText(c, c.Text + keys);
+            return Done(() => c.Text += keys);
         }
         var typed = new StringBuilder(c.Text);
         for (int i = 0; i < keys.Length; i++)

@@ -11,11 +11,7 @@ public static partial class AU3
 
     public static string ClipGet() => Locked(() => clip);
 
-    public static int ClipPut(string text) => Locked(() =>
-    {
-        clip = text;
-        return 1;
-    });
+    public static int ClipPut(string text) => Locked(() => Done(() => clip = text));
 
     public static int Run(string program, string dir, int showFlag) => Start(program, dir, process => process.Id);
 

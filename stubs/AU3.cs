@@ -93,8 +93,8 @@ public static partial class AU3
     public static int WinSetState(string title, string text, int flags) => Win(title, text, 0, w => SetState(w, flags));
     public static int WinSetState(nint hWnd, int flags) => Win(hWnd, 0, w => SetState(w, flags));
     public static int WinSetTitle(string title, string text, string newTitle) =>
-        Win(title, text, 0, w => SetTitle(w, newTitle));
-    public static int WinSetTitle(nint hWnd, string newTitle) => Win(hWnd, 0, w => SetTitle(w, newTitle));
+        Win(title, text, 0, w => Done(() => w.Title = newTitle));
+    public static int WinSetTitle(nint hWnd, string newTitle) => Win(hWnd, 0, w => Done(() => w.Title = newTitle));
     public static int WinSetTrans(string title, string text, int trans) => Win(title, text, 0, w => SetTrans(w, trans));
     public static int WinSetTrans(nint hWnd, int trans) => Win(hWnd, 0, w => SetTrans(w, trans));
     public static int WinSetOnTop(string title, string text, int flag) => Win(title, text, 0, w => SetOnTop(w, flag));
@@ -146,6 +146,12 @@ public static partial class AU3
         call();
         return 0;
     });
+
+    private static int Done(Action change)
+    {
+        change();
+        return 1;
+    }
 
     private static T Fail<T>(T value)
     {
@@ -270,12 +276,6 @@ public static partial class AU3
                 return Fail(0);
         }
         PassOnActive();
-        return 1;
-    }
-
-    private static int SetTitle(Window w, string newTitle)
-    {
-        w.Title = newTitle;
         return 1;
     }
 
