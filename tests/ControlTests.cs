@@ -10,19 +10,22 @@ public class ControlTests : HostedTest
     [Fact]
     public void DisabledControlRefusesClicksAndKeys()
     {
-        Assert.Equal(new object[] { 1, 0, 1, 0, 1, 1, 1, 1 },
+        Assert.Equal(new object[] { 1, 0, 1, 0, 1, 1, 1, 1, 1, 0, 1, 1 },
             Values(Handles + @"Disable-AU3Control Calc '' Button1; Invoke-AU3ControlClick $w $c; Get-AU3ErrorCode
                 Send-AU3ControlKey Calc '' Button1 x; Get-AU3ErrorCode
-                Enable-AU3Control $w $c; Invoke-AU3ControlClick Calc '' Button1; Send-AU3ControlKey $w $c x"));
+                Enable-AU3Control $w $c; Invoke-AU3ControlClick Calc '' Button1; Send-AU3ControlKey $w $c x
+                Disable-AU3Control $w $c; Invoke-AU3ControlClick Calc '' Button1; Enable-AU3Control Calc '' Button1
+                Invoke-AU3ControlClick $w $c"));
     }
 
     [Fact]
     public void HiddenControlLeavesTheWindowTextAndRefusesClicksAndKeys()
     {
-        Assert.Equal(new object[] { 1, "&OK\nScientific\n", 0, 0, 1, "0\n&OK\nScientific\n" },
-            Values(@"$w = Get-AU3WinHandle Calc; Hide-AU3Control $w (Get-AU3ControlHandle $w Edit1); Get-AU3WinText Calc
+        Assert.Equal(new object[] { 1, "&OK\nScientific\n", 0, 0, 1, "0\n&OK\nScientific\n", 1, 1, "0\n&OK\nScientific\n" },
+            Values(@"$w = Get-AU3WinHandle Calc; $c = Get-AU3ControlHandle $w Edit1; Hide-AU3Control $w $c; Get-AU3WinText Calc
                 Invoke-AU3ControlClick Calc '' Edit1; Send-AU3ControlKey Calc '' Edit1 x
-                Show-AU3Control Calc '' Edit1; Get-AU3WinText Calc"));
+                Show-AU3Control Calc '' Edit1; Get-AU3WinText Calc
+                Hide-AU3Control Calc '' Edit1; Show-AU3Control $w $c; Get-AU3WinText Calc"));
     }
 
     [Fact]

@@ -97,7 +97,7 @@ public class WindowTests : HostedTest
     {
         Assert.Equal(new object[] { 1, 1, 23, 1, 7, 1, 39, 1, 35, 0, 1 },
             Values(@"Show-AU3WinActivate Calc; Set-AU3WinState Calc '' 6; Get-AU3WinState Calc
-                Set-AU3WinState (Get-AU3WinHandle Calc) 9; Get-AU3WinState Calc
+                Set-AU3WinState (Get-AU3WinHandle Calc) 9; Get-AU3WinState (Get-AU3WinHandle Calc)
                 Set-AU3WinState Calc '' 3; Get-AU3WinState Calc
                 Set-AU3WinState Calc '' 65; Get-AU3WinState Calc
                 Set-AU3WinState Calc '' 8; Get-AU3ErrorCode"));
